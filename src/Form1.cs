@@ -25,9 +25,9 @@ namespace W7CC
         public const string CyberLinkVideoid_7 = "{8ACD52ED-9C2D-4008-9129-DCE955D86065}";
 
         /// <summary>
-        /// Relative key path. The combo handlers open it under HKLM and button3 deletes it under
-        /// HKCU. Registry names ignore case, so it matches the Software\W7CC key that Form1_Load
-        /// uses under HKCU.
+        /// Relative key path under HKCU: the combo handlers save their codes there and button3
+        /// deletes it. Registry names ignore case, so it matches the Software\W7CC key that
+        /// Form1_Load uses.
         /// </summary>
         public string regPath = @"SOFTWARE\W7CC";
 
@@ -234,7 +234,7 @@ namespace W7CC
                     comboBox4.Items.Add(@"Cyberlink MPEG2 디코더 (PDVD7)"); 
                 }
             }
-            catch { XviD = null; }
+            catch { CyberLinkVideo_7 = null; }
         }
 
         /// <summary>
@@ -354,19 +354,19 @@ namespace W7CC
 
             if (mcValue == 1)
             {
-                comboBox3.SelectedIndex = comboBox3.Items.IndexOf("Gabest MPEG2 디코더");
+                comboBox4.SelectedIndex = comboBox4.Items.IndexOf("Gabest MPEG2 디코더");
             }
             else if (mcValue == 2)
             {
-                comboBox3.SelectedIndex = comboBox3.Items.IndexOf("Cyberlink MPEG2 디코더");
+                comboBox4.SelectedIndex = comboBox4.Items.IndexOf("Cyberlink MPEG2 디코더");
             }
             else if (mcValue == 3)
             {
-                comboBox3.SelectedIndex = comboBox3.Items.IndexOf("ffdshow 디코더");
+                comboBox4.SelectedIndex = comboBox4.Items.IndexOf("ffdshow 디코더");
             }
             else if (mcValue == 4)
             {
-                comboBox3.SelectedIndex = comboBox3.Items.IndexOf("Cyberlink MPEG2 디코더 (PDVD7)");
+                comboBox4.SelectedIndex = comboBox4.Items.IndexOf("Cyberlink MPEG2 디코더 (PDVD7)");
             }
         }
 
@@ -376,9 +376,9 @@ namespace W7CC
         }
 
         /// <summary>
-        /// Stores the chosen H.264 decoder. The code goes to regPath under HKLM. The decoder's
-        /// CLSID goes to the Preferred key, under a value name that is the media subtype GUID. Both
-        /// keys need write access to HKLM.
+        /// Stores the chosen H.264 decoder. The code goes to regPath under HKCU. The decoder's
+        /// CLSID goes to the Preferred key, under a value name that is the media subtype GUID, which
+        /// needs write access to HKLM.
         /// </summary>
         public void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -389,37 +389,37 @@ namespace W7CC
             {
                 if (comboBox1.SelectedItem.ToString() == @"DivX H.264 디코더")
                 {
-                    Registry.LocalMachine.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)1);
-                    Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{31435641-0000-0010-8000-00AA00389B71}", CyberLinkH264id);
+                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)1);
+                    Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{31435641-0000-0010-8000-00AA00389B71}", DivXH264id);
                 }
                 else if (comboBox1.SelectedItem.ToString() == @"Cyberlink H264 디코더")
                 {
-                    Registry.LocalMachine.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)2);
+                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)2);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{31435641-0000-0010-8000-00AA00389B71}", CyberLinkH264id);
                 }
                 else if (comboBox1.SelectedItem.ToString() == @"ffdshow 디코더")
                 {
-                    Registry.LocalMachine.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)3);
+                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)3);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{31435641-0000-0010-8000-00AA00389B71}", ffdshowid);
                 }
                 else if (comboBox1.SelectedItem.ToString() == @"MPC 비디오 디코더")
                 {
-                    Registry.LocalMachine.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)4);
+                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)4);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{31435641-0000-0010-8000-00AA00389B71}", MPCVideoDecid);
                 }
                 else if (comboBox1.SelectedItem.ToString() == @"CoreAVC H.264 디코더")
                 {
-                    Registry.LocalMachine.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)5);
+                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)5);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{31435641-0000-0010-8000-00AA00389B71}", CoreAVCid);
                 }
                 else if (comboBox1.SelectedItem.ToString() == @"Cyberlink H264 디코더 (PDVD7)")
                 {
-                    Registry.LocalMachine.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)6);
+                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)6);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{31435641-0000-0010-8000-00AA00389B71}", CyberLinkH264id_7);
                 }
                 else if (comboBox1.SelectedItem == null)
                 {
-                    Registry.LocalMachine.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)0);
+                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)0);
                 }
             }
             catch { MessageBox.Show("레지스트리/INI 쓰기 에러 (C1) : 프로그램을 종료합니다.", "에러", MessageBoxButtons.OK, MessageBoxIcon.Error); Application.Exit(); }
@@ -432,14 +432,14 @@ namespace W7CC
         /// </summary>
         private void comboBox2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Opened outside the try. If regPath is missing under HKLM, rk is null and the first
+            // Opened outside the try. If regPath is missing under HKCU, rk is null and the first
             // SetValue throws inside the try, which leads to the C2 error.
-            RegistryKey rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regPath, true);
+            RegistryKey rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(regPath, true);
             try
             {
                 if (comboBox2.SelectedItem.ToString() == @"MPC 비디오 디코더")
                 {
-                    rk.SetValue(@"mpeg4Decoder", (int)0);
+                    rk.SetValue(@"mpeg4Decoder", (int)4);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{5634504D-0000-0010-8000-00AA00389B71}", MPCVideoDecid);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue(Form1.XviDid, MPCVideoDecid);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{44495658-0000-0010-8000-00AA00389B71}", MPCVideoDecid);
@@ -479,7 +479,7 @@ namespace W7CC
         /// </summary>
         private void comboBox3_SelectedIndexChanged(object sender, EventArgs e)
         {
-            RegistryKey rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regPath, true);
+            RegistryKey rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(regPath, true);
             try
             {
                 if (comboBox3.SelectedItem.ToString() == @"Gabest MPEG2 디코더")
@@ -530,7 +530,7 @@ namespace W7CC
             {
                 if (listBox1.SelectedItem.ToString() == @"DivX H.264 디코더")
                 {
-                    System.Diagnostics.Process.Start(Application.StartupPath + @"\dsconfig.exe", Form1.CyberLinkH264id);
+                    System.Diagnostics.Process.Start(Application.StartupPath + @"\dsconfig.exe", Form1.DivXH264id);
                 }
                 else if (listBox1.SelectedItem.ToString() == @"Cyberlink H264 디코더")
                 {
@@ -611,7 +611,7 @@ namespace W7CC
         /// </summary>
         private void comboBox4_SelectedIndexChanged(object sender, EventArgs e)
         {
-            RegistryKey rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regPath, true);
+            RegistryKey rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(regPath, true);
             try
             {
                 if (comboBox4.SelectedItem.ToString() == @"Gabest MPEG2 디코더")

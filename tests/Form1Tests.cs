@@ -15,16 +15,31 @@ namespace W7CC.Tests
     public class Form1Tests
     {
         const string Clsid = @"SOFTWARE\Classes\CLSID";
+        const string Preferred = @"SOFTWARE\Microsoft\DirectShow\Preferred";
+        const string MediaCenter = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Media Center\Decoder";
+        const string Settings = @"Software\W7CC";
 
         public Form1Tests()
         {
-            Registry.LocalMachine.DeleteSubKeyTree(Clsid, false);
-            Registry.CurrentUser.DeleteSubKeyTree(@"Software\W7CC", false);
+            // Takes the quit message that an earlier test's Application.Exit left, which would
+            // otherwise close this test's first message box at once.
+            Application.DoEvents();
+            foreach (string key in new[] { Clsid, Preferred, MediaCenter })
+                Registry.LocalMachine.DeleteSubKeyTree(key, false);
+            Registry.LocalMachine.CreateSubKey(Preferred);
+            Registry.LocalMachine.CreateSubKey(MediaCenter);
+            Registry.CurrentUser.DeleteSubKeyTree(Settings, false);
         }
 
         static void Install(string clsid, string name)
         {
             Registry.LocalMachine.CreateSubKey(Clsid + @"\" + clsid).SetValue("", name);
+        }
+
+        static void InstallAll()
+        {
+            foreach (var field in typeof(Form1).GetFields().Where(f => f.IsLiteral))
+                Install((string)field.GetValue(null), field.Name);
         }
 
         static T Find<T>(Form form, string name) where T : Control
@@ -36,6 +51,46 @@ namespace W7CC.Tests
         {
             var control = Find<Control>(form, name);
             return (control is ListBox ? ((ListBox)control).Items : (IList)((ComboBox)control).Items).Cast<string>().ToArray();
+        }
+
+        // Runs the action while a timer answers OK to each message box that it opens; returns
+        // how many there were.
+        static int AnswerBoxes(Action action)
+        {
+            int boxes = 0;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.DialogResult == DialogResult.None);
+                    if (box != null)
+                    {
+                        box.DialogResult = DialogResult.OK;
+                        boxes++;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return boxes;
+        }
+
+        // Shows a new Form1, which runs Form1_Load, and fails on any message box.
+        static Form1 Start()
+        {
+            var form = new Form1();
+            Assert.Equal(0, AnswerBoxes(form.Show));
+            return form;
+        }
+
+        static void Choose(Form form, string combo, string item)
+        {
+            Assert.Equal(0, AnswerBoxes(() => Find<ComboBox>(form, combo).SelectedItem = item));
+        }
+
+        static object Value(RegistryKey hive, string key, string name)
+        {
+            return hive.OpenSubKey(key).GetValue(name);
         }
 
         [Fact]
@@ -51,7 +106,98 @@ namespace W7CC.Tests
                 Assert.Equal(new[] { "ffdshow 디코더", "XviD 디코더" }, Items(form, "comboBox2"));
                 Assert.Equal(new[] { "ffdshow 디코더" }, Items(form, "comboBox3"));
                 Assert.Equal(new[] { "ffdshow 디코더" }, Items(form, "comboBox4"));
+                Assert.Equal("XviD MPEG-4 Video Decoder", form.XviD);
             }
+        }
+
+        [Fact]
+        public void Start_WithNoDecoderSaysSoAndQuits()
+        {
+            var form = new Form1();
+            Assert.Equal(1, AnswerBoxes(form.Show));
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void ChooseH264_DivXH264WritesItsOwnClsid()
+        {
+            InstallAll();
+            using (var form = Start())
+            {
+                Choose(form, "comboBox1", "DivX H.264 디코더");
+                Assert.Equal(Form1.DivXH264id, Value(Registry.LocalMachine, Preferred, "{31435641-0000-0010-8000-00AA00389B71}"));
+                Assert.Equal(1, Value(Registry.CurrentUser, Settings, "h264Decoder"));
+            }
+        }
+
+        [Fact]
+        public void ChooseMpeg4_WritesAllThreeSubtypes()
+        {
+            InstallAll();
+            using (var form = Start())
+            {
+                Choose(form, "comboBox2", "MPC 비디오 디코더");
+                foreach (string subtype in new[] { "{5634504D-0000-0010-8000-00AA00389B71}", "{64697678-0000-0010-8000-00AA00389B71}", "{44495658-0000-0010-8000-00AA00389B71}" })
+                    Assert.Equal(Form1.MPCVideoDecid, Value(Registry.LocalMachine, Preferred, subtype));
+                Assert.Equal(4, Value(Registry.CurrentUser, Settings, "mpeg4Decoder"));
+            }
+        }
+
+        [Fact]
+        public void ChooseDvdMpeg2()
+        {
+            InstallAll();
+            using (var form = Start())
+            {
+                Choose(form, "comboBox3", "Gabest MPEG2 디코더");
+                Assert.Equal(Form1.GabestMPEG2id, Value(Registry.LocalMachine, Preferred, "{E06D8026-DB46-11CF-B4D1-00805F6CBBEA}"));
+                Assert.Equal(1, Value(Registry.CurrentUser, Settings, "mpeg2Decoder"));
+            }
+        }
+
+        [Fact]
+        public void ChooseMediaCenterMpeg2()
+        {
+            InstallAll();
+            using (var form = Start())
+            {
+                Choose(form, "comboBox4", "Cyberlink MPEG2 디코더");
+                Assert.Equal(Form1.CyberLinkVideoid, Value(Registry.LocalMachine, MediaCenter, "PreferredMPEG2VideoDecoderCLSID"));
+                Assert.Equal(2, Value(Registry.CurrentUser, Settings, "mcDecoder"));
+            }
+        }
+
+        [Fact]
+        public void Restore_TheNextStartShowsTheSavedChoices()
+        {
+            InstallAll();
+            var chosen = new[] { "DivX H.264 디코더", "MPC 비디오 디코더", "Gabest MPEG2 디코더", "Cyberlink MPEG2 디코더 (PDVD7)" };
+            using (var form = Start())
+                for (int i = 0; i < 4; i++)
+                    Choose(form, "comboBox" + (i + 1), chosen[i]);
+
+            using (var form = Start())
+                Assert.Equal(chosen, Enumerable.Range(1, 4).Select(i => Find<ComboBox>(form, "comboBox" + i).SelectedItem));
+        }
+
+        [Fact]
+        public void Remove_DeletesTheSettingsKey()
+        {
+            InstallAll();
+            using (var form = Start())
+            {
+                Assert.Equal(2, AnswerBoxes(Find<Button>(form, "button3").PerformClick));
+                Assert.Null(Registry.CurrentUser.OpenSubKey(Settings));
+            }
+        }
+
+        [Fact]
+        public void Quit_ClosesTheWindow()
+        {
+            InstallAll();
+            var form = Start();
+            Find<Button>(form, "button2").PerformClick();
+            Assert.True(form.IsDisposed);
         }
     }
 }
