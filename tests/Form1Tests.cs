@@ -18,6 +18,9 @@ namespace W7CC.Tests
         const string Preferred = @"SOFTWARE\Microsoft\DirectShow\Preferred";
         const string MediaCenter = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Media Center\Decoder";
         const string Settings = @"Software\W7CC";
+        const string Avc1 = "{31435641-0000-0010-8000-00AA00389B71}";
+        const string Mpeg2Video = "{E06D8026-DB46-11CF-B4D1-00805F6CBBEA}";
+        static readonly string[] Mpeg4Subtypes = { "{5634504D-0000-0010-8000-00AA00389B71}", "{64697678-0000-0010-8000-00AA00389B71}", "{44495658-0000-0010-8000-00AA00389B71}" };
 
         public Form1Tests()
         {
@@ -93,6 +96,26 @@ namespace W7CC.Tests
             return hive.OpenSubKey(key).GetValue(name);
         }
 
+        // Reads what the reset sets in a new AppDomain, which reads the registry files: this one
+        // keeps the keys that it has opened in memory and does not see another process's writes.
+        static object[] ReadResetValues()
+        {
+            var domain = AppDomain.CreateDomain("fresh", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(() => AppDomain.CurrentDomain.SetData("values", new[] { Avc1, Mpeg2Video }.Concat(Mpeg4Subtypes)
+                    .Select(subtype => Value(Registry.LocalMachine, Preferred, subtype))
+                    .Concat(new[] { Value(Registry.LocalMachine, MediaCenter, "PreferredMPEG2VideoDecoderCLSID") })
+                    .Concat(new[] { "h264Decoder", "mpeg4Decoder", "mpeg2Decoder", "mcDecoder" }.Select(code => Value(Registry.CurrentUser, Settings, code)))
+                    .ToArray()));
+                return (object[])domain.GetData("values");
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
         [Fact]
         public void Start_ListsTheInstalledDecodersInProbeOrderAndInTheirFormats()
         {
@@ -125,7 +148,7 @@ namespace W7CC.Tests
             using (var form = Start())
             {
                 Choose(form, "comboBox1", "DivX H.264 디코더");
-                Assert.Equal(Form1.DivXH264id, Value(Registry.LocalMachine, Preferred, "{31435641-0000-0010-8000-00AA00389B71}"));
+                Assert.Equal(Form1.DivXH264id, Value(Registry.LocalMachine, Preferred, Avc1));
                 Assert.Equal(1, Value(Registry.CurrentUser, Settings, "h264Decoder"));
             }
         }
@@ -137,7 +160,7 @@ namespace W7CC.Tests
             using (var form = Start())
             {
                 Choose(form, "comboBox2", "MPC 비디오 디코더");
-                foreach (string subtype in new[] { "{5634504D-0000-0010-8000-00AA00389B71}", "{64697678-0000-0010-8000-00AA00389B71}", "{44495658-0000-0010-8000-00AA00389B71}" })
+                foreach (string subtype in Mpeg4Subtypes)
                     Assert.Equal(Form1.MPCVideoDecid, Value(Registry.LocalMachine, Preferred, subtype));
                 Assert.Equal(4, Value(Registry.CurrentUser, Settings, "mpeg4Decoder"));
             }
@@ -150,7 +173,7 @@ namespace W7CC.Tests
             using (var form = Start())
             {
                 Choose(form, "comboBox3", "Gabest MPEG2 디코더");
-                Assert.Equal(Form1.GabestMPEG2id, Value(Registry.LocalMachine, Preferred, "{E06D8026-DB46-11CF-B4D1-00805F6CBBEA}"));
+                Assert.Equal(Form1.GabestMPEG2id, Value(Registry.LocalMachine, Preferred, Mpeg2Video));
                 Assert.Equal(1, Value(Registry.CurrentUser, Settings, "mpeg2Decoder"));
             }
         }
@@ -188,6 +211,33 @@ namespace W7CC.Tests
             {
                 Assert.Equal(2, AnswerBoxes(Find<Button>(form, "button3").PerformClick));
                 Assert.Null(Registry.CurrentUser.OpenSubKey(Settings));
+            }
+        }
+
+        [Fact]
+        public void Reset_ImportsWindowsDefaults()
+        {
+            const string Dtv = "{212690FB-83E5-4526-8FD7-74478B7939CD}", Mpeg4s = "{2A11BAE2-FE6E-4249-864B-9E9ED6E8DBC2}";
+            var defaults = new object[] { Dtv, Dtv, Mpeg4s, Mpeg4s, Mpeg4s, Dtv, 0, 0, 0, 0 };
+            InstallAll();
+            using (var form = Start())
+            {
+                for (int i = 1; i <= 4; i++)
+                    Choose(form, "comboBox" + i, "ffdshow 디코더");
+                // Writes this process's choices to the files now, or their delayed write would
+                // come after the import and undo it.
+                foreach (var key in new[] { Registry.LocalMachine.OpenSubKey(Preferred), Registry.LocalMachine.OpenSubKey(MediaCenter), Registry.CurrentUser.OpenSubKey(Settings) })
+                    key.Flush();
+                Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+
+                Assert.Equal(2, AnswerBoxes(Find<Button>(form, "button1").PerformClick));
+                object[] values = ReadResetValues();
+                for (int tries = 0; tries < 40 && !values.SequenceEqual(defaults); tries++)
+                {
+                    System.Threading.Thread.Sleep(500);
+                    values = ReadResetValues();
+                }
+                Assert.Equal(defaults, values);
             }
         }
 
