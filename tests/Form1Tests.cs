@@ -10,8 +10,8 @@ using Xunit;
 
 namespace W7CC.Tests
 {
-    // Runs against the registry that MONO_REGISTRY_PATH names (HKLM) and the user's HKCU, from
-    // which each test first removes the program's settings key.
+    // Runs against the registry that MONO_REGISTRY_PATH names (HKLM) and the user's HKCU. Each
+    // test starts with empty decoder, Preferred and Media Center keys and no settings key.
     public class Form1Tests
     {
         const string Clsid = @"SOFTWARE\Classes\CLSID";
@@ -28,9 +28,10 @@ namespace W7CC.Tests
             // otherwise close this test's first message box at once.
             Application.DoEvents();
             foreach (string key in new[] { Clsid, Preferred, MediaCenter })
+            {
                 Registry.LocalMachine.DeleteSubKeyTree(key, false);
-            Registry.LocalMachine.CreateSubKey(Preferred);
-            Registry.LocalMachine.CreateSubKey(MediaCenter);
+                Registry.LocalMachine.CreateSubKey(key);
+            }
             Registry.CurrentUser.DeleteSubKeyTree(Settings, false);
         }
 
