@@ -279,6 +279,8 @@ namespace W7CC
                 rk.SetValue("mcDecoder", 0, RegistryValueKind.DWord);
             }
 
+            rk.Close();
+
             // Reopened read-only for the reads. The (int) casts below need each value to exist as
             // a DWord. A missing value returns null and the cast throws.
             rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\W7CC", RegistryKeyPermissionCheck.ReadSubTree);
@@ -287,6 +289,7 @@ namespace W7CC
             int mpeg4Value = (int)rk.GetValue("mpeg4Decoder");
             int mpeg2Value = (int)rk.GetValue("mpeg2Decoder");
             int mcValue = (int)rk.GetValue("mcDecoder");
+            rk.Close();
 
             // Code 1 to 6 maps to a display string. IndexOf returns -1 for a decoder that is not
             // in the list, which leaves the combo unselected. Setting a new index raises
