@@ -392,37 +392,37 @@ namespace W7CC
             {
                 if (comboBox1.SelectedItem.ToString() == @"DivX H.264 디코더")
                 {
-                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)1);
+                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", 1);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{31435641-0000-0010-8000-00AA00389B71}", DivXH264id);
                 }
                 else if (comboBox1.SelectedItem.ToString() == @"Cyberlink H264 디코더")
                 {
-                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)2);
+                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", 2);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{31435641-0000-0010-8000-00AA00389B71}", CyberLinkH264id);
                 }
                 else if (comboBox1.SelectedItem.ToString() == @"ffdshow 디코더")
                 {
-                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)3);
+                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", 3);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{31435641-0000-0010-8000-00AA00389B71}", ffdshowid);
                 }
                 else if (comboBox1.SelectedItem.ToString() == @"MPC 비디오 디코더")
                 {
-                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)4);
+                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", 4);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{31435641-0000-0010-8000-00AA00389B71}", MPCVideoDecid);
                 }
                 else if (comboBox1.SelectedItem.ToString() == @"CoreAVC H.264 디코더")
                 {
-                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)5);
+                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", 5);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{31435641-0000-0010-8000-00AA00389B71}", CoreAVCid);
                 }
                 else if (comboBox1.SelectedItem.ToString() == @"Cyberlink H264 디코더 (PDVD7)")
                 {
-                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)6);
+                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", 6);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{31435641-0000-0010-8000-00AA00389B71}", CyberLinkH264id_7);
                 }
                 else if (comboBox1.SelectedItem == null)
                 {
-                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", (int)0);
+                    Registry.CurrentUser.OpenSubKey(regPath, true).SetValue(@"h264Decoder", 0);
                 }
             }
             catch { MessageBox.Show("레지스트리/INI 쓰기 에러 (C1) : 프로그램을 종료합니다.", "에러", MessageBoxButtons.OK, MessageBoxIcon.Error); Application.Exit(); }
@@ -442,35 +442,35 @@ namespace W7CC
             {
                 if (comboBox2.SelectedItem.ToString() == @"MPC 비디오 디코더")
                 {
-                    rk.SetValue(@"mpeg4Decoder", (int)4);
+                    rk.SetValue(@"mpeg4Decoder", 4);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{5634504D-0000-0010-8000-00AA00389B71}", MPCVideoDecid);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue(Form1.XviDid, MPCVideoDecid);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{44495658-0000-0010-8000-00AA00389B71}", MPCVideoDecid);
                 }
                 else if (comboBox2.SelectedItem.ToString() == @"ffdshow 디코더")
                 {
-                    rk.SetValue(@"mpeg4Decoder", (int)3);
+                    rk.SetValue(@"mpeg4Decoder", 3);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{5634504D-0000-0010-8000-00AA00389B71}", ffdshowid);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue(Form1.XviDid, ffdshowid);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{44495658-0000-0010-8000-00AA00389B71}", ffdshowid);
                 }
                 else if (comboBox2.SelectedItem.ToString() == @"DivX 디코더")
                 {
-                    rk.SetValue(@"mpeg4Decoder", (int)2);
+                    rk.SetValue(@"mpeg4Decoder", 2);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{5634504D-0000-0010-8000-00AA00389B71}", DivXDecid);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue(Form1.XviDid, DivXDecid);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{44495658-0000-0010-8000-00AA00389B71}", DivXDecid);
                 }
                 else if (comboBox2.SelectedItem.ToString() == @"XviD 디코더")
                 {
-                    rk.SetValue(@"mpeg4Decoder", (int)1);
+                    rk.SetValue(@"mpeg4Decoder", 1);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{5634504D-0000-0010-8000-00AA00389B71}", Form1.XviDid);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue(Form1.XviDid, Form1.XviDid);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue("{44495658-0000-0010-8000-00AA00389B71}", Form1.XviDid);
                 }
                 else if (comboBox2.SelectedItem == null)
                 {
-                    rk.SetValue(@"mpeg4Decoder", (int)0);
+                    rk.SetValue(@"mpeg4Decoder", 0);
                 }
             }
             catch { MessageBox.Show("레지스트리/INI 쓰기 에러 (C2) : 프로그램을 종료합니다.", "에러", MessageBoxButtons.OK, MessageBoxIcon.Error); Application.Exit(); }
@@ -487,27 +487,27 @@ namespace W7CC
             {
                 if (comboBox3.SelectedItem.ToString() == @"Gabest MPEG2 디코더")
                 {
-                    rk.SetValue(@"mpeg2Decoder", (int)1);
+                    rk.SetValue(@"mpeg2Decoder", 1);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue(@"{E06D8026-DB46-11CF-B4D1-00805F6CBBEA}", GabestMPEG2id);
                 }
                 else if (comboBox3.SelectedItem.ToString() == @"Cyberlink MPEG2 디코더")
                 {
-                    rk.SetValue(@"mpeg2Decoder", (int)2);
+                    rk.SetValue(@"mpeg2Decoder", 2);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue(@"{E06D8026-DB46-11CF-B4D1-00805F6CBBEA}", CyberLinkVideoid);
                 }
                 else if (comboBox3.SelectedItem.ToString() == @"ffdshow 디코더")
                 {
-                    rk.SetValue(@"mpeg2Decoder", (int)3);
+                    rk.SetValue(@"mpeg2Decoder", 3);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue(@"{E06D8026-DB46-11CF-B4D1-00805F6CBBEA}", ffdshowid);
                 }
                 else if (comboBox3.SelectedItem.ToString() == @"Cyberlink MPEG2 디코더 (PDVD7)")
                 {
-                    rk.SetValue(@"mpeg2Decoder", (int)4);
+                    rk.SetValue(@"mpeg2Decoder", 4);
                     Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\DirectShow\Preferred", true).SetValue(@"{E06D8026-DB46-11CF-B4D1-00805F6CBBEA}", CyberLinkVideoid_7);
                 }
                 else if (comboBox3.SelectedItem == null)
                 {
-                    rk.SetValue(@"mpeg2Decoder", (int)0);
+                    rk.SetValue(@"mpeg2Decoder", 0);
                 }
             }
             catch { MessageBox.Show("레지스트리/INI 쓰기 에러 (C3) : 프로그램을 종료합니다.", "에러", MessageBoxButtons.OK, MessageBoxIcon.Error); Application.Exit(); }
@@ -619,27 +619,27 @@ namespace W7CC
             {
                 if (comboBox4.SelectedItem.ToString() == @"Gabest MPEG2 디코더")
                 {
-                    rk.SetValue(@"mcDecoder", (int)1);
+                    rk.SetValue(@"mcDecoder", 1);
                     Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Media Center\Decoder", true).SetValue(@"PreferredMPEG2VideoDecoderCLSID", GabestMPEG2id);
                 }
                 else if (comboBox4.SelectedItem.ToString() == @"Cyberlink MPEG2 디코더")
                 {
-                    rk.SetValue(@"mcDecoder", (int)2);
+                    rk.SetValue(@"mcDecoder", 2);
                     Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Media Center\Decoder", true).SetValue(@"PreferredMPEG2VideoDecoderCLSID", CyberLinkVideoid);
                 }
                 else if (comboBox4.SelectedItem.ToString() == @"ffdshow 디코더")
                 {
-                    rk.SetValue(@"mcDecoder", (int)3);
+                    rk.SetValue(@"mcDecoder", 3);
                     Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Media Center\Decoder", true).SetValue(@"PreferredMPEG2VideoDecoderCLSID", ffdshowid);
                 }
                 else if (comboBox4.SelectedItem.ToString() == @"Cyberlink MPEG2 디코더 (PDVD7)")
                 {
-                    rk.SetValue(@"mcDecoder", (int)4);
+                    rk.SetValue(@"mcDecoder", 4);
                     Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Media Center\Decoder", true).SetValue(@"PreferredMPEG2VideoDecoderCLSID", CyberLinkVideoid_7);
                 }
                 else if (comboBox4.SelectedItem == null)
                 {
-                    rk.SetValue(@"mcDecoder", (int)0);
+                    rk.SetValue(@"mcDecoder", 0);
                 }
             }
             catch { MessageBox.Show("레지스트리/INI 쓰기 에러 (C4) : 프로그램을 종료합니다.", "에러", MessageBoxButtons.OK, MessageBoxIcon.Error); Application.Exit(); }
