@@ -8,9 +8,8 @@ namespace W7CC
     public partial class Form1 : Form
     {
         /// <summary>
-        /// CLSIDs of the supported decoders. The constructor probes the same GUIDs, written out as
-        /// literals, and the handlers write these constants into the registry, so a change here
-        /// must be made in both places.
+        /// CLSIDs of the supported decoders. The constructor probes them and the handlers write
+        /// them into the registry.
         /// </summary>
         public const string CoreAVCid = "{09571A4B-F1FE-4C60-9760-DE6D310C7C31}";
         public const string MPCVideoDecid = "{008BAC12-FBAF-497B-9670-BC6F6FBAE2C4}";
@@ -63,13 +62,13 @@ namespace W7CC
             // probe also throws and the decoder is skipped.
             try
             {
-                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{09571A4B-F1FE-4C60-9760-DE6D310C7C31}", true).GetValue("").ToString() == null)
+                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + CoreAVCid, true).GetValue("").ToString() == null)
                 {
                     CoreAVC = null;
                 }
                 else
                 {
-                    CoreAVC = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{09571A4B-F1FE-4C60-9760-DE6D310C7C31}", true).GetValue("").ToString();
+                    CoreAVC = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + CoreAVCid, true).GetValue("").ToString();
                     // These display strings are the lookup keys used in Form1_Load, the combo
                     // handlers and listBox1_DoubleClick, which match them by exact text. Any
                     // rename must be made in every place.
@@ -81,13 +80,13 @@ namespace W7CC
 
             try
             {
-                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{008BAC12-FBAF-497B-9670-BC6F6FBAE2C4}", true).GetValue("").ToString() == null)
+                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + MPCVideoDecid, true).GetValue("").ToString() == null)
                 {
                     MPCVideoDec = null;
                 }
                 else
                 {
-                    MPCVideoDec = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{008BAC12-FBAF-497B-9670-BC6F6FBAE2C4}", true).GetValue("").ToString();
+                    MPCVideoDec = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + MPCVideoDecid, true).GetValue("").ToString();
                     listBox1.Items.Add(@"MPC 비디오 디코더");
                     comboBox1.Items.Add(@"MPC 비디오 디코더");
                     comboBox2.Items.Add(@"MPC 비디오 디코더");
@@ -97,13 +96,13 @@ namespace W7CC
 
             try
             {
-                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{04FE9017-F873-410E-871E-AB91661A4EF7}", true).GetValue("").ToString() == null)
+                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + ffdshowid, true).GetValue("").ToString() == null)
                 {
                     ffdshow = null;
                 }
                 else
                 {
-                    ffdshow = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{04FE9017-F873-410E-871E-AB91661A4EF7}", true).GetValue("").ToString();
+                    ffdshow = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + ffdshowid, true).GetValue("").ToString();
                     listBox1.Items.Add(@"ffdshow 디코더");
                     comboBox1.Items.Add(@"ffdshow 디코더");
                     comboBox2.Items.Add(@"ffdshow 디코더");
@@ -115,13 +114,13 @@ namespace W7CC
             
             try
             {
-                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{3AC8EA8C-990A-424A-BD7B-D5B57A9DEB83}", true).GetValue("").ToString() == null)
+                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + CyberLinkVideoid, true).GetValue("").ToString() == null)
                 {
                     CyberLinkVideo = null;
                 }
                 else
                 {
-                    CyberLinkVideo = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{3AC8EA8C-990A-424A-BD7B-D5B57A9DEB83}", true).GetValue("").ToString();
+                    CyberLinkVideo = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + CyberLinkVideoid, true).GetValue("").ToString();
                     listBox1.Items.Add(@"Cyberlink MPEG2 디코더");
                     comboBox3.Items.Add(@"Cyberlink MPEG2 디코더");
                     comboBox4.Items.Add(@"Cyberlink MPEG2 디코더"); 
@@ -131,13 +130,13 @@ namespace W7CC
 
             try
             {
-                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{78766964-0000-0010-8000-00AA00389B71}", true).GetValue("").ToString() == null)
+                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + DivXDecid, true).GetValue("").ToString() == null)
                 {
                     DivXDec = null;
                 }
                 else
                 {
-                    DivXDec = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{78766964-0000-0010-8000-00AA00389B71}", true).GetValue("").ToString();
+                    DivXDec = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + DivXDecid, true).GetValue("").ToString();
                     listBox1.Items.Add(@"DivX 디코더");
                     comboBox2.Items.Add(@"DivX 디코더");
                 }
@@ -146,13 +145,13 @@ namespace W7CC
 
             try
             {
-                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{C16541FF-49ED-4DEA-9126-862F57722E31}", true).GetValue("").ToString() == null)
+                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + CyberLinkH264id, true).GetValue("").ToString() == null)
                 {
                     CyberLinkH264 = null;
                 }
                 else
                 {
-                    CyberLinkH264 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{C16541FF-49ED-4DEA-9126-862F57722E31}", true).GetValue("").ToString();
+                    CyberLinkH264 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + CyberLinkH264id, true).GetValue("").ToString();
                     listBox1.Items.Add(@"Cyberlink H264 디코더");
                     comboBox1.Items.Add(@"Cyberlink H264 디코더");
                 }
@@ -161,13 +160,13 @@ namespace W7CC
 
             try
             {
-                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{6F513D27-97C3-453C-87FE-B24AE50B1601}", true).GetValue("").ToString() == null)
+                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + DivXH264id, true).GetValue("").ToString() == null)
                 {
                     DivXH264 = null;
                 }
                 else
                 {
-                    DivXH264 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{6F513D27-97C3-453C-87FE-B24AE50B1601}", true).GetValue("").ToString();
+                    DivXH264 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + DivXH264id, true).GetValue("").ToString();
                     listBox1.Items.Add(@"DivX H.264 디코더");
                     comboBox1.Items.Add(@"DivX H.264 디코더");
                 }
@@ -176,13 +175,13 @@ namespace W7CC
 
             try
             {
-                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{39F498AF-1A09-4275-B193-673B0BA3D478}", true).GetValue("").ToString() == null)
+                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + GabestMPEG2id, true).GetValue("").ToString() == null)
                 {
                     GabestMPEG2 = null;
                 }
                 else
                 {
-                    GabestMPEG2 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{39F498AF-1A09-4275-B193-673B0BA3D478}", true).GetValue("").ToString();
+                    GabestMPEG2 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + GabestMPEG2id, true).GetValue("").ToString();
                     listBox1.Items.Add(@"Gabest MPEG2 디코더");
                     comboBox3.Items.Add(@"Gabest MPEG2 디코더");
                     comboBox4.Items.Add(@"Gabest MPEG2 디코더");
@@ -192,13 +191,13 @@ namespace W7CC
 
             try
             {
-                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{64697678-0000-0010-8000-00AA00389B71}", true).GetValue("").ToString() == null)
+                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + XviDid, true).GetValue("").ToString() == null)
                 {
                     XviD = null;
                 }
                 else
                 {
-                    XviD = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{64697678-0000-0010-8000-00AA00389B71}", true).GetValue("").ToString();
+                    XviD = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + XviDid, true).GetValue("").ToString();
                     listBox1.Items.Add(@"XviD 디코더");
                     comboBox2.Items.Add(@"XviD 디코더");
                 }
@@ -207,13 +206,13 @@ namespace W7CC
 
             try
             {
-                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{F2E3D920-0F9B-4319-BE87-EB94CCEB6C09}", true).GetValue("").ToString() == null)
+                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + CyberLinkH264id_7, true).GetValue("").ToString() == null)
                 {
                     CyberLinkH264_7 = null;
                 }
                 else
                 {
-                    CyberLinkH264_7 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{F2E3D920-0F9B-4319-BE87-EB94CCEB6C09}", true).GetValue("").ToString();
+                    CyberLinkH264_7 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + CyberLinkH264id_7, true).GetValue("").ToString();
                     listBox1.Items.Add(@"Cyberlink H264 디코더 (PDVD7)");
                     comboBox1.Items.Add(@"Cyberlink H264 디코더 (PDVD7)");
                 }
@@ -222,13 +221,13 @@ namespace W7CC
 
             try
             {
-                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{8ACD52ED-9C2D-4008-9129-DCE955D86065}", true).GetValue("").ToString() == null)
+                if (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + CyberLinkVideoid_7, true).GetValue("").ToString() == null)
                 {
                     CyberLinkVideo_7 = null;
                 }
                 else
                 {
-                    CyberLinkVideo_7 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\{8ACD52ED-9C2D-4008-9129-DCE955D86065}", true).GetValue("").ToString();
+                    CyberLinkVideo_7 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\CLSID\" + CyberLinkVideoid_7, true).GetValue("").ToString();
                     listBox1.Items.Add(@"Cyberlink MPEG2 디코더 (PDVD7)");
                     comboBox3.Items.Add(@"Cyberlink MPEG2 디코더 (PDVD7)");
                     comboBox4.Items.Add(@"Cyberlink MPEG2 디코더 (PDVD7)"); 
